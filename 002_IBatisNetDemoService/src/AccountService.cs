@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using IBatisNetDemo.Modal;
+using IBatisNetDemo.Dao;
+using IBatisNet.DataMapper;
+
+namespace IBatisNetDemo.Service
+{
+    public class AccountService
+    {
+        public int TestInsertOne(Accounts account)
+        {
+            object t = Mapper.GetMaper.Insert("Account.sql_InsertOne", account);
+            // The cast throws if the mapped insert yields null or a non-int key, so the statement
+            // must return an int.
+            return (int)t;
+        }
+
+        public Accounts GetAccount(int id)
+        {
+            // A missing row comes back as null rather than throwing.
+            return (Accounts)Mapper.GetMaper.QueryForObject("sql_selectByid", id);
+        }
+
+
+
+        public IList<Accounts> GetAccountList()
+        {
+            return Mapper.GetMaper.QueryForList<Accounts>("sql_selectAll", null);
+        }
+
+
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using IBatisNet.DataMapper;
+using IBatisNet.DataMapper.Configuration;
+using SqliteMyBatis.Domain;
+
+namespace SqliteMyBatis.Service.Base
+{
+    /// <summary>
+    /// 所有Service类的基类
+    /// </summary>
+    public class BaseService
+    {
+        /// <summary>
+        /// Static, so every instance shares one mapper; each new instance rebuilds it from
+        /// configuration and replaces the one in use.
+        /// </summary>
+        private static SqlMapper sqlMap;
+
+        /// <summary>
+        /// 构造函数
+        /// 初始化DataMapper
+        /// </summary>
+        public BaseService()
+        {
+            // DomSqlMapBuilder reads its default mapper configuration when Configure is called
+            // without arguments.
+            DomSqlMapBuilder builder = new DomSqlMapBuilder();
+            sqlMap = (SqlMapper)builder.Configure();
+        }
+
+        public SqlMapper SqlMap
+        {
+            get
+            {
+                return sqlMap;
+            }
+        }
+
+        public void Insert<T>(T domain)
+        {
+            Type objType = domain.GetType();
+            string objName = objType.Name;
+        }
+
+    }
+}
