@@ -1,7 +1,6 @@
 using IBatisNetDemo.Modal;
 using SpringNet.IBLL;
 using IBatisNetDemo.Dao;
-using IBatisNet.DataMapper;
 
 namespace IBatisNetDemo.Service
 {

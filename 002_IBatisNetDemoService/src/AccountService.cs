@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using IBatisNetDemo.Modal;
 using IBatisNetDemo.Dao;
-using IBatisNet.DataMapper;
 
 namespace IBatisNetDemo.Service
 {

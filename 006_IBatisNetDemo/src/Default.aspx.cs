@@ -11,6 +11,7 @@ using System.Collections.Generic;
 
 using IBatisNet.DataMapper;
 using IBatisNet.DataMapper.Configuration;
+using Model;
 
 namespace IBatisNetDemo
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Web;
 
-namespace IBatisNetDemo
+namespace Model
 {
     [Serializable]
     public class Person

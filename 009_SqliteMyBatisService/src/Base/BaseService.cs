@@ -40,6 +40,7 @@ namespace SqliteMyBatis.Service.Base
         {
             Type objType = domain.GetType();
             string objName = objType.Name;
+            sqlMap.Insert(objName + ".Insert", domain);
         }
 
     }

@@ -1,0 +1,9 @@
+using IBatisNetDemo.Modal;
+
+namespace SpringNet.IBLL
+{
+    public interface IAccount
+    {
+        Accounts GetAccount(int id);
+    }
+}
