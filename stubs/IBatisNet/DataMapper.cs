@@ -56,6 +56,7 @@ namespace IBatisNet.DataMapper.MappedStatements
     {
         private readonly string _sql;
         private readonly string _resultClass;
+        private Type _resultType;
         private readonly MappedStatement _selectKey;
         private readonly string _keyProperty;
 
@@ -100,12 +101,12 @@ namespace IBatisNet.DataMapper.MappedStatements
         }
 
         /// <summary>
-        /// The row as the resultClass, resolved when it is read: a simple type from the first column, else an
+        /// The row as the resultClass, resolved when the first row is read: a simple type from the first column, else an
         /// object filled by column name.
         /// </summary>
         public object Read(IDataRecord record)
         {
-            Type resultClass = Type.GetType(_resultClass, true);
+            Type resultClass = _resultType ?? (_resultType = Type.GetType(_resultClass, true));
             if (Type.GetTypeCode(resultClass) != TypeCode.Object)
                 return Convert.ChangeType(record[0], resultClass);
             object result = Activator.CreateInstance(resultClass);
