@@ -88,7 +88,7 @@ namespace IBatisNetDemo.Dao
 				// 加锁 保证线程安全
 				if(null==_mapper)
 				{
-					lock(typeof(ISqlMapper))
+					lock(typeof(SqlMapper))
 					{
 						if(null==_mapper)
 						{

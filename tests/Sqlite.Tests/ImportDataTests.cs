@@ -48,6 +48,18 @@ namespace Sqlite.Tests
         }
 
         [Fact]
+        public void AServiceBuiltDuringATransactionLeavesItRunning()
+        {
+            ImportData import = new ImportData();
+            import.SqlMap.BeginTransaction();
+            new ImportData();
+            import.AddProvince(new Province { Id = 40, Name = "浙江" });
+            import.SqlMap.RollBackTransaction();
+
+            Assert.Equal(0, Count("Province", 40));
+        }
+
+        [Fact]
         public void InsertStoresADomainThroughTheStatementOfItsTypeName()
         {
             ImportData import = new ImportData();

@@ -11,10 +11,9 @@ namespace SqliteMyBatis.Service.Base
     public class BaseService
     {
         /// <summary>
-        /// Static, so every instance shares one mapper; each new instance rebuilds it from
-        /// configuration and replaces the one in use.
+        /// Each instance builds its own mapper, so a new instance leaves another's transaction in place.
         /// </summary>
-        private static SqlMapper sqlMap;
+        private SqlMapper sqlMap;
 
         /// <summary>
         /// 构造函数
