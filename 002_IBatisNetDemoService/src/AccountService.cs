@@ -8,10 +8,9 @@ namespace IBatisNetDemo.Service
     {
         public int TestInsertOne(Accounts account)
         {
-            object t = Mapper.GetMaper.Insert("Account.sql_InsertOne", account);
             // The cast throws if the mapped insert yields null or a non-int key, so the statement
             // must return an int.
-            return (int)t;
+            return (int)Mapper.GetMaper.Insert("Account.sql_InsertOne", account);
         }
 
         public Accounts GetAccount(int id)

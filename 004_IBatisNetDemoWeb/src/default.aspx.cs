@@ -25,7 +25,7 @@ namespace IBatisNetDemo.Web
             IAccount account = context.GetObject("myAccountDao") as IAccount;
             if (account != null)
             {
-                Accounts accounts = account.GetAccount(1);
+                account.GetAccount(1);
             
             }
 

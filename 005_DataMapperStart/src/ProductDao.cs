@@ -31,8 +31,7 @@ namespace DataMapperStart
         {
             // Statement id must match a mapped statement in the SQL map config; the library
             // returns an empty list rather than null when no rows match.
-            IList<Product> list = Mapper.QueryForList<Product>("GetAllProducts", null);
-            return list;
+            return Mapper.QueryForList<Product>("GetAllProducts", null);
         }
         #endregion
 
@@ -44,8 +43,7 @@ namespace DataMapperStart
         public Product GetProductById(int id)
         {
             // Returns null when no row has this id, so callers must check before reading members.
-            Product model = Mapper.QueryForObject<Product>("GetProductById", id);
-            return model;
+            return Mapper.QueryForObject<Product>("GetProductById", id);
 
         }
     }

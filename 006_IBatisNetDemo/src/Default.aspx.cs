@@ -27,19 +27,16 @@ namespace IBatisNetDemo
             //创建 DomSqlMapBuilder 对象
             DomSqlMapBuilder builder = new DomSqlMapBuilder();
             //读取 XML 配置
-            ISqlMapper tmpMapper = builder.Configure("SqlMap.config");
-
-            return tmpMapper;
+            return builder.Configure("SqlMap.config");
         }
 
         public Person getPerson
         {
             get
             {
-                Person person;
-                person = new Person();
-                person.Name = txtname.Text.ToString();
-                person.Password = txtpassword.Text.ToString();
+                Person person = new Person();
+                person.Name = txtname.Text;
+                person.Password = txtpassword.Text;
 
                 return person;
             }
@@ -61,7 +58,7 @@ namespace IBatisNetDemo
         }
         protected void btnSelectByPassword_Click(object sender, EventArgs e)
         {
-            IList<Person> list = Mapper.Instance().QueryForList<Person>("SelectByPassword", txtpassword.Text.ToString());
+            IList<Person> list = Mapper.Instance().QueryForList<Person>("SelectByPassword", txtpassword.Text);
 
             if ((list == null) || (list.Count <= 0))
             {
@@ -73,11 +70,11 @@ namespace IBatisNetDemo
         }
         protected void btnDelete_Click(object sender, EventArgs e)
         {
-            int result=Mapper.Instance().Delete("DeletePerson",  getPerson);
+            Mapper.Instance().Delete("DeletePerson",  getPerson);
         }
         protected void btnDeleteByPassword_Click(object sender, EventArgs e)
         {
-            int result = Mapper.Instance().Delete("DeletePersonByPassword", txtpassword.Text.ToString());
+            Mapper.Instance().Delete("DeletePersonByPassword", txtpassword.Text);
         }
 
          protected void btnPrcInsert_Click(object sender, EventArgs e)

@@ -16,8 +16,7 @@ namespace MyBatis.Data.BLL
             u.Name    = name;
             u.Password = pwd;
             u.Status = 1;
-            var result = dal.InsertUser(u);
-            return result;
+            return dal.InsertUser(u);
         }
 
         public static bool DeleteUserByID(int ID)

@@ -26,8 +26,7 @@ namespace MyBatis.Data.DAL
 
         public bool DeleteUserByID(User u)
         {
-            int i = _getsqlManager.Delete("Delete", u);
-            return i > 0;
+            return _getsqlManager.Delete("Delete", u) > 0;
         }
     }
 }

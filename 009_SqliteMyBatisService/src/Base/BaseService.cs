@@ -37,8 +37,7 @@ namespace SqliteMyBatis.Service.Base
 
         public void Insert<T>(T domain)
         {
-            Type objType = domain.GetType();
-            string objName = objType.Name;
+            string objName = domain.GetType().Name;
             sqlMap.Insert(objName + ".Insert", domain);
         }
 
