@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using Spring.Context;
 using Spring.Objects.Factory;
 using Spring.Context.Support;
-using IBatisNetDemo.Modal;
 using SpringNet.IBLL;
 
 

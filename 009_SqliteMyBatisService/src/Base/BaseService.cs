@@ -1,4 +1,3 @@
-using System;
 using IBatisNet.DataMapper;
 using IBatisNet.DataMapper.Configuration;
 using SqliteMyBatis.Domain;
